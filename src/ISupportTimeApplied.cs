@@ -1,0 +1,6 @@
+namespace CalroVex.InstrumentSupport
+{
+    public interface ISupportTimeApplied
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using CalroVex.InstrumentSupport;
+
+namespace CalroVex.MercuryDeviceSupport
+{
+    public interface IMercuryNodeBase
+    {
+        MercuryNodeRole Role { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CalroVex.MercuryDeviceSupport
+{
+    public enum InstrumentCommandType
+    {
+        GetCommand,
+        SetCommand,
+        ActionCommand
+    }
+}

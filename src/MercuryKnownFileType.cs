@@ -1,0 +1,30 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryKnownFileType
+    {
+        ProcedureData,
+        ProcedurePreamble,
+        ProcedureEpilogue,
+        Settings,
+        ReferenceTable,
+        CalibrationSummaries,
+        LastUsedAutoCalSeq,
+        TrayConfiguration,
+        MercuryLog0,
+        MercuryLog1,
+        MercuryLog2,
+        MercuryLog3,
+        MercuryLog4,
+        MercuryLog5,
+        MercuryLog6,
+        MercuryLog7,
+        MercuryLog8,
+        MercuryLog9,
+        TouchScreen0,
+        TouchScreen1,
+        TouchScreen2,
+        TouchScreen3,
+        CalibrationSets,
+        DefaultCalibrations
+    }
+}

@@ -1,0 +1,8 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryNodeRole
+    {
+        Cortex,
+        FEP
+    }
+}

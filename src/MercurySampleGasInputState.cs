@@ -1,0 +1,10 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercurySampleGasInputState
+    {
+        None,
+        SourceOne,
+        SourceTwo,
+        AuxiliaryInput
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercurySensorLocation
+    {
+        UnSet
+    }
+}

@@ -1,0 +1,10 @@
+namespace CalroVex.InstrumentSupport
+{
+    public enum MercuryStandardType
+    {
+        MercuryTemperatureKCell,
+        RuboTemperature,
+        MercuryHeatCp,
+        MercuryCTE
+    }
+}

@@ -1,0 +1,39 @@
+namespace CalroVex.InstrumentSupport.TrayAndPans
+{
+    public enum MercuryPanTypesEnum
+    {
+        UnSet,
+        None,
+        TzeroAlum,
+        TzeroAlumHermetic,
+        TzeroAlumPinHoleHermetic,
+        TzeroAlodAlumHermetic,
+        TZeroAluminumLowMass,
+        Aluminum,
+        AluminumHermetic,
+        AluminumPinHoleHermetic,
+        AlodAluminumHermetic,
+        HighVolume,
+        PressureCapsule,
+        Gold,
+        GoldHermetic,
+        Copper,
+        Platinum,
+        Graphite,
+        GlassCapillary,
+        SfiAluminum,
+        Other,
+        Platinum110ul,
+        Alumina90ul,
+        Alumina40ul,
+        Platinum100ul,
+        Alumina100ul,
+        Alumina250ul,
+        Platinum50ul,
+        Platinum40ul,
+        PlatinumHT,
+        SealedAluminum,
+        Glass,
+        MetalizedQuartz
+    }
+}
