@@ -191,9 +191,8 @@ namespace CalroVex.InstrumentSupport
                 // Length covers the whole record so the caller can step to the next one; for
                 // example a 12-byte payload gives 20.
                 int headerPlusLen = len + 4 + 4;
-                // A negative len passes this check, but GetRange then throws and the catch returns
-                // null.
-                if (atOffset + 8 + len > this.Data.Count) return null;
+                // A negative len gives null too, as the payload read below would not throw for it.
+                if (len < 0 || atOffset + 8 + len > this.Data.Count) return null;
 
 
                 List<byte> d;
