@@ -57,5 +57,28 @@ namespace CalroVex.InstrumentSupport.Tests
             }, File.ReadAllLines(path + ".csv"));
             Assert.Equal(procedure.GetRange(4, procedure.Count - 4), File.ReadAllBytes(path + "_embeded.dat"));
         }
+
+        [Fact]
+        public void TheHeaderRowIsWrittenAgainAfterEachSegment()
+        {
+            string path = Export(Concat(
+                Record("GET ", EmbeddedProcedure()),
+                Record("DATA", Floats(1f)),
+                Record("SGMT", Sgmt(7, 1, 0f)),
+                Record("DATA", Floats(2f)),
+                Record("DATA", Floats(3f)),
+                Record("SGMT", Sgmt(7, 2, 0f)),
+                Record("DATA", Floats(4f))));
+
+            Assert.Equal(new[]
+            {
+                "PROCEDURE INFO HERE",
+                "Temperature,Heat Flow,", "1,",
+                "StandInSegment 1",
+                "Temperature,Heat Flow,", "2,", "3,",
+                "StandInSegment 2",
+                "Temperature,Heat Flow,", "4,",
+            }, File.ReadAllLines(path + ".csv"));
+        }
     }
 }
