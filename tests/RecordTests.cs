@@ -38,10 +38,10 @@ namespace CalroVex.InstrumentSupport.Tests
             Assert.Equal(3u, sgmt.SegmentId);
             Assert.Equal(12u, sgmt.UniqueTag);
             Assert.IsType<MercuryRecord>(records[6]);
-            Assert.Equal(Concat(Encoding("ACTN"), Ints(0)), records[6].Header);
+            Assert.Equal(Concat(TagBytes("ACTN"), Ints(0)), records[6].Header);
         }
 
-        private static IEnumerable<byte> Encoding(string tag) => System.Text.Encoding.ASCII.GetBytes(tag);
+        private static IEnumerable<byte> TagBytes(string tag) => System.Text.Encoding.ASCII.GetBytes(tag);
 
         public static TheoryData<List<byte>, int> Unreadable => new TheoryData<List<byte>, int>
         {
@@ -49,7 +49,7 @@ namespace CalroVex.InstrumentSupport.Tests
             { Record("DATA", Ints(1)).GetRange(0, 11), 0 },
             { Record("DATA", Ints(1)), 12 },
             { Record("DATA", Ints(1)).GetRange(0, 3), 0 },
-            { Concat(Encoding("DATA"), Ints(uint.MaxValue)), 0 },
+            { Concat(TagBytes("DATA"), Ints(uint.MaxValue)), 0 },
         };
 
         [Theory]
