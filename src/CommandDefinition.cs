@@ -60,7 +60,9 @@ namespace CalroVex.InstrumentSupport
             this.CommandResponse = commandResponse;
             this.SubCommandId = subCommandId;
             this.RequiredLevel = requiredLevel;
-            this.ResponseTimeout = responseTimeout;
+            // int.MaxValue is the default meaning "no timeout given", which keeps the standard one.
+            if (responseTimeout != int.MaxValue)
+                this.ResponseTimeout = responseTimeout;
             // A sub-command id of uint.MaxValue (-1 as int) means "use the parameter item's id".
             // In that case CommandParameters must not be null.
             if ((int)subCommandId != -1)

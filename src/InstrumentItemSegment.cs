@@ -35,37 +35,34 @@ namespace CalroVex.InstrumentSupport
         }
 
         /// <summary>
-        /// Writes the base fields, then marker, Id and UniqueTag in that order; ReadFromBinary and
+        /// Writes marker, Id and UniqueTag, then the base fields, in that order; ReadFromBinary and
         /// the list reader expect exactly this layout.
         /// </summary>
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {
-            base.WriteToBinary(writer, instrumentVersion);
-
             const int procSegMarker = 0x544D4753; // 4 bytes
             writer.Write(procSegMarker);
             writer.Write(Id);  // The id of the procedure signal which generated this segment
             // Throws if UniqueTag is null, so a segment must have a tag before it is written.
             writer.Write(UniqueTag.Value);
 
+            base.WriteToBinary(writer, instrumentVersion);
         }
 
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
-            base.ReadFromBinary(reader, instrumentVersion);
-
             // A tag already set means the list reader has consumed the marker, Id and tag before
             // creating this segment, so reading them again would misalign the stream.
-            if (UniqueTag != null)
+            if (UniqueTag == null)
             {
-                return;
+                // Skips the marker without checking its value.
+                reader.ReadInt32();
+
+                Id = reader.ReadUInt32();  // The id of the procedure signal which generated this segment
+                UniqueTag = reader.ReadUInt32();
             }
 
-            // Skips the marker without checking its value.
-            reader.ReadInt32();
-
-            Id = reader.ReadUInt32();  // The id of the procedure signal which generated this segment
-            UniqueTag = reader.ReadUInt32();
+            base.ReadFromBinary(reader, instrumentVersion);
         }
 
         private static uint _uniqueTag = 1;

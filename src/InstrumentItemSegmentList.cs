@@ -83,9 +83,8 @@ namespace CalroVex.InstrumentSupport
         public override void WriteToBinary(BinaryWriter writer, int instrumentVersion)
         {
             base.WriteToBinary(writer, instrumentVersion);
-            // Writes this list's total Length, which includes the base size, not only the segment
-            // bytes.
-            writer.Write(Length);
+            // Writes the segments' byte count, which is what ReadFromBinary reads segments up to.
+            writer.Write(_segmentList.Sum(segment => segment.Length));
         }
 
         /// <summary>

@@ -472,7 +472,10 @@ namespace CalroVex.InstrumentSupport
                                 var proc = _instrument.GetProcedureOfType(MercuryProcedureType.Empty, 0f, 0f);
 
 
-                                proc.FromBinary(get.Data.GetRange(4, get.Data.Count - 4), _instrument.InstrumentProtocolVersion, out ex);
+                                if (!proc.FromBinary(get.Data.GetRange(4, get.Data.Count - 4), _instrument.InstrumentProtocolVersion, out ex))
+                                    throw ex;
+                                // A later procedure replaces the columns of an earlier one.
+                                propmodeHeaderString = "";
                                 for (int i = 0; i < proc.SignalSection.Count; i++)
                                     propmodeHeaderString += string.Format("{0},", _instrument.SignalIdToName(proc.SignalSection[i]));
                                 file.WriteLine("PROCEDURE INFO HERE");

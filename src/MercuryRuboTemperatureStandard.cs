@@ -149,13 +149,14 @@ namespace CalroVex.InstrumentSupport
 
             if (!Standard.Equals(DefaultStandardsEnum.Custom))
             {
-                // For a built-in standard, the defaults are taken from the factory record. This
-                // makes HasUserModifiedPressures true after any load of a built-in standard,
-                // because the loaded list is a different object.
+                // For a built-in standard, the defaults are taken from the factory record; loaded
+                // pressures equal to them are taken as unmodified.
                 var defaultRecord = DefaultRuboTempCal.FirstOrDefault(x => x.Standard == Standard);
                 if (defaultRecord != null)
                 {
                     DefaultPressures = defaultRecord.DefaultPressures;
+                    if (DefaultPressures.SequenceEqual(UserPressures))
+                        UserPressures = DefaultPressures;
                 }
             }
         }
@@ -188,13 +189,13 @@ namespace CalroVex.InstrumentSupport
             {
                 base.CopyFrom(o);
                 CheckParameter.ForNull(o);
-                // Both lists are assigned by reference, so the copy shares the source's list
-                // objects and edits to one affect the other.
+                // Both lists are copied, so edits to the copy leave the source alone; unmodified
+                // user pressures stay the same list as the defaults, as in the source.
                 var source = o as MercuryRuboTemperatureStandard;
                 CheckParameter.ForAsFailure(source);
                 //Version 1
-                DefaultPressures = source.DefaultPressures;
-                UserPressures = source.UserPressures;
+                DefaultPressures = source.DefaultPressures?.ToList();
+                UserPressures = source.HasUserModifiedPressures ? source.UserPressures?.ToList() : DefaultPressures;
             }
         }
 

@@ -71,7 +71,7 @@ namespace CalroVex.InstrumentSupport
                 if (isSet(MercuryProgressModeEnum.kHBMotionActive))
                     return Resources.Moving + " ";
                 if (isSet(MercuryProgressModeEnum.kHBNegPathExpTermInProgress))
-                    return MercuryProgressModeEnum.kHBNegPathExpTermInProgress.ToString() + " ";
+                    return Resources.StoppingExperiment + " ";
                 if (isSet(MercuryProgressModeEnum.kHBPositionCalibration))
                     return Resources.PositionCalibration + " ";
                 if (isSet(MercuryProgressModeEnum.kHBPreWeighInProgress))

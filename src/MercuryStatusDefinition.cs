@@ -199,6 +199,8 @@ namespace CalroVex.InstrumentSupport
             CheckParameterHelper.ForBadInstrumentCommandType(commandType);
             
             var cmd = Find(commandType, subCommandId);
+            CheckParameter.ForNull(cmd, string.Format("Unknown command type and id {0} {1}",
+                                                      commandType, subCommandId));
             if (cmd.CommandResponse != null)
             {
                 return cmd.CommandResponse.Clone() as IInstrumentItem;
@@ -241,6 +243,8 @@ namespace CalroVex.InstrumentSupport
             CheckParameterHelper.ForBadInstrumentCommandType(commandType);
 
             var cmd = Find(commandType, subCommandId);
+            CheckParameter.ForNull(cmd, string.Format("Unknown command type and id {0} {1}",
+                                                      commandType, subCommandId));
             return cmd.ResponseTimeout;
         }
 
@@ -256,8 +260,8 @@ namespace CalroVex.InstrumentSupport
         }
         public CommandDefinition Find(InstrumentCommandType commandType, uint subCommandId)
         {
-            // Returns null when nothing matches, so callers that read cmd.CommandResponse or
-            // ResponseTimeout then throw NullReferenceException.
+            // Returns null when nothing matches; GetResponse and GetResponseTimeout then throw
+            // ArgumentNullException naming the type and id.
             var cmd = Find(
                 c => c.CommandType == commandType &&
                      c.SubCommandId == subCommandId);

@@ -34,12 +34,12 @@ namespace CalroVex.InstrumentSupport
                 new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Silver, Resources.Silver, 961.93f),
                 new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Gold, Resources.Gold, 1064.43f),
                 new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Aluminum, Resources.Aluminum, 660.33f, 400.1f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Alumel, Resources.Alumel, 152.6f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Nickel, Resources.Nickel, 358.2f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni83Co17, Resources.Ni83Co17, 554.4f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni63Co37, Resources.Ni63Co37, 746.4f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni37Co63, Resources.Ni37Co63, 930.8f),
-                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Cobalt, Resources.Cobalt, 1116f)
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Alumel, Resources.Alumel, 152.6f, true),
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Nickel, Resources.Nickel, 358.2f, true),
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni83Co17, Resources.Ni83Co17, 554.4f, true),
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni63Co37, Resources.Ni63Co37, 746.4f, true),
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Ni37Co63, Resources.Ni37Co63, 930.8f, true),
+                new MercuryTemperatureKCellStandard(DefaultStandardsEnum.Cobalt, Resources.Cobalt, 1116f, true)
             };
 
         public float DefaultTemperature { get; set; }

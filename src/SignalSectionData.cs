@@ -27,6 +27,7 @@ namespace CalroVex.InstrumentSupport
 
         public override void ReadFromBinary(BinaryReader reader, int instrumentVersion)
         {
+            base.ReadFromBinary(reader, instrumentVersion);
             // The leading value is a byte count, so it is divided by 4. For example, 12 bytes
             // gives 3 ids. Repeated ids in the stream are dropped by Add, so Count can end up
             // lower.

@@ -27,6 +27,7 @@ namespace CalroVex.InstrumentSupport.Tests
             Assert.Null(commands.GetResponse(InstrumentCommandType.SetCommand, "Temperature"));
             Assert.Equal(11u, commands.GetSubCommandNumber(InstrumentCommandType.SetCommand, "Temperature"));
             Assert.Equal(500, commands.GetResponseTimeout(InstrumentCommandType.GetCommand, "Temperature"));
+            Assert.Equal(100000, commands.GetResponseTimeout(InstrumentCommandType.SetCommand, "Temperature"));
             Assert.Equal("Tare: 12", commands[3].ToString());
         }
 

@@ -68,7 +68,7 @@ namespace CalroVex.InstrumentSupport.Tests
         [InlineData(0, "Idle", "Idle")]
         [InlineData(0x0001 | 0x0080, "Ending Sequence ", "Ending Sequence Running")]
         [InlineData(0x0004 | 0x0008, "Moving ", "Moving Moving")]
-        [InlineData(0x0010, "kHBNegPathExpTermInProgress ", "Stopping Experiment")]
+        [InlineData(0x0010, "Stopping Experiment ", "Stopping Experiment")]
         [InlineData(0x0400 | 0x0200, "Weight Calibration ", "Weight Calibration Calibration")]
         [InlineData(0x8000, "Idle", "Unknown")]
         public void ProgressModeNamesItsActivities(int bits, string single, string all)

@@ -31,6 +31,7 @@ namespace CalroVex.InstrumentSupport.Tests
             Assert.Equal(101f, loaded.UserTemperature);
             Assert.Equal(20.25f, loaded.UserEnthalpy);
             Assert.True(loaded.IsCurie);
+            Assert.True(MercuryTemperatureKCellStandard.DefaultTempCal.Single(s => s.Standard == DefaultStandardsEnum.Nickel).IsCurie);
         }
 
         [Fact]
@@ -72,6 +73,7 @@ namespace CalroVex.InstrumentSupport.Tests
             var nickel = RoundTrip(new MercuryRuboTemperatureStandard(DefaultStandardsEnum.Nickel, "Ni", 358.2f, pressures), new MercuryRuboTemperatureStandard());
             var custom = RoundTrip(new MercuryRuboTemperatureStandard(DefaultStandardsEnum.Custom, "C", 300f, pressures), new MercuryRuboTemperatureStandard());
             custom.Sort();
+            ((MercuryRuboTemperatureStandard)nickel.Clone()).UserPressures.Add(90f);
 
             Assert.Same(MercuryRuboTemperatureStandard.FactoryDefaultPressures, nickel.DefaultPressures);
             Assert.Equal(pressures, nickel.UserPressures);
