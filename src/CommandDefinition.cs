@@ -52,7 +52,7 @@ namespace CalroVex.InstrumentSupport
         {
             // Throws on a bad command type or an empty key before any state is set.
             CheckParameterHelper.ForBadInstrumentCommandType(commandType);
-            CheckParameter.ForNullOrEmpty(commandKey, (string)null);
+            CheckParameter.ForNullOrEmpty(commandKey);
             this.CommandType = commandType;
             this.CommandKey = commandKey;
             this.ResponseTimeout = StandardResponseTimeout;
@@ -63,9 +63,9 @@ namespace CalroVex.InstrumentSupport
             // int.MaxValue is the default meaning "no timeout given", which keeps the standard one.
             if (responseTimeout != int.MaxValue)
                 this.ResponseTimeout = responseTimeout;
-            // A sub-command id of uint.MaxValue (-1 as int) means "use the parameter item's id".
+            // A sub-command id of uint.MaxValue means "use the parameter item's id".
             // In that case CommandParameters must not be null.
-            if ((int)subCommandId != -1)
+            if (subCommandId != uint.MaxValue)
                 return;
             this.SubCommandId = this.CommandParameters.Id;
         }

@@ -37,16 +37,16 @@ namespace CalroVex.InstrumentSupport
         /// </summary>
         public void CopyFrom(object o)
         {
-            CheckParameter.ForNull(o, (string)null);
+            CheckParameter.ForNull(o);
             MultiSampleHeatCapacityValues heatCapacityValues = o as MultiSampleHeatCapacityValues;
-            CheckParameter.ForAsFailure((object)heatCapacityValues, (string)null);
+            CheckParameter.ForAsFailure(heatCapacityValues);
             this.Temp = heatCapacityValues.Temp;
             this.CpA = heatCapacityValues.CpA;
             this.CpB = heatCapacityValues.CpB;
             this.CpC = heatCapacityValues.CpC;
         }
 
-        public object Clone() => (object)new MultiSampleHeatCapacityValues()
+        public object Clone() => new MultiSampleHeatCapacityValues()
         {
             Temp = this.Temp,
             CpA = this.CpA,
@@ -58,7 +58,7 @@ namespace CalroVex.InstrumentSupport
         /// Each factor must lie within 0.5 of 1, which gives the range 0.5 to 1.5. For example,
         /// CpA=1.4 passes and CpA=1.6 fails the whole set.
         /// </summary>
-        public bool IsValid => (double)Math.Abs(1f - this.CpA) <= 0.5 && (double)Math.Abs(1f - this.CpB) <= 0.5 && (double)Math.Abs(1f - this.CpC) <= 0.5;
+        public bool IsValid => Math.Abs(1f - this.CpA) <= 0.5 && Math.Abs(1f - this.CpB) <= 0.5 && Math.Abs(1f - this.CpC) <= 0.5;
     }
 
     /// <summary>
@@ -85,14 +85,14 @@ namespace CalroVex.InstrumentSupport
         /// </summary>
         public void CopyFrom(object o)
         {
-            CheckParameter.ForNull(o, (string)null);
+            CheckParameter.ForNull(o);
             HeatCapacityValues heatCapacityValues = o as HeatCapacityValues;
-            CheckParameter.ForAsFailure((object)heatCapacityValues, (string)null);
+            CheckParameter.ForAsFailure(heatCapacityValues);
             this.Temp = heatCapacityValues.Temp;
             this.Cp = heatCapacityValues.Cp;
         }
 
-        public object Clone() => (object)new HeatCapacityValues()
+        public object Clone() => new HeatCapacityValues()
         {
             Temp = this.Temp,
             Cp = this.Cp
@@ -101,6 +101,6 @@ namespace CalroVex.InstrumentSupport
         /// <summary>
         /// Cp is valid in the range 0.5 to 1.5. For example, 0.49 fails and 1.5 passes.
         /// </summary>
-        public bool IsValid => (double)Math.Abs(1f - this.Cp) <= 0.5;
+        public bool IsValid => Math.Abs(1f - this.Cp) <= 0.5;
     }
 }

@@ -480,7 +480,7 @@ namespace CalroVex.InstrumentSupport
                                     propmodeHeaderString += string.Format("{0},", _instrument.SignalIdToName(proc.SignalSection[i]));
                                 file.WriteLine("PROCEDURE INFO HERE");
 
-                                proc.ToFile(string.Format("{0}_embeded.dat", filename), (int)0, out ex);
+                                proc.ToFile(string.Format("{0}_embeded.dat", filename), 0, out ex);
 
                             }
                             else
@@ -492,7 +492,7 @@ namespace CalroVex.InstrumentSupport
                             break;
                         case "SGMT":
                             var sgmt = record as MercurySgmtRecord;
-                            var segment = (IInstrumentItem)sgmt.Segment;
+                            var segment = sgmt.Segment;
                             // The first 12 payload bytes hold the substatus, segment id and unique
                             // tag; the segment body follows.
                             segment.FromBinary(sgmt.Data.GetRange(12, sgmt.Data.Count - 12),

@@ -20,9 +20,9 @@ namespace CalroVex.InstrumentSupport
         /// </summary>
         public void CopyFrom(object o)
         {
-            CheckParameter.ForNull(o, (string)null);
+            CheckParameter.ForNull(o);
             MercuryHeatFlowCalibrationPoint calibrationPoint = o as MercuryHeatFlowCalibrationPoint;
-            CheckParameter.ForAsFailure((object)calibrationPoint, (string)null);
+            CheckParameter.ForAsFailure(calibrationPoint);
             this.Temperature = calibrationPoint.Temperature;
             this.ECurve = calibrationPoint.ECurve;
             this.Baseline = calibrationPoint.Baseline;
@@ -34,8 +34,8 @@ namespace CalroVex.InstrumentSupport
         public object Clone()
         {
             MercuryHeatFlowCalibrationPoint calibrationPoint = new MercuryHeatFlowCalibrationPoint();
-            calibrationPoint.CopyFrom((object)this);
-            return (object)calibrationPoint;
+            calibrationPoint.CopyFrom(this);
+            return calibrationPoint;
         }
     }
 }

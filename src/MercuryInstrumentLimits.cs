@@ -44,52 +44,50 @@ namespace CalroVex.InstrumentSupport
         public MercuryInstrumentLimits(IMercuryInstrument instrument)
         {
             this._instrument = instrument;
-            this._fep = (IMercuryFEP)this._instrument.Nodes.ToList<IMercuryNodeBase>().Find((System.Predicate<IMercuryNodeBase>)(n => n.Role == MercuryNodeRole.FEP));
-            this._cortex = (IMercuryCortex)this._instrument.Nodes.ToList<IMercuryNodeBase>().Find((System.Predicate<IMercuryNodeBase>)(n => n.Role == MercuryNodeRole.Cortex));
+            this._fep = (IMercuryFEP)this._instrument.Nodes.ToList().Find(n => n.Role == MercuryNodeRole.FEP);
+            this._cortex = (IMercuryCortex)this._instrument.Nodes.ToList().Find(n => n.Role == MercuryNodeRole.Cortex);
             // The limits are computed once before any handlers are attached. Later changes arrive
             // through the events.
             this.UpdateLimits();
-            this._instrument.NodeOnlineStatusChanged += new System.EventHandler<IMercuryNode>(this.Instrument_NodeOnlineStatusChanged);
+            this._instrument.NodeOnlineStatusChanged += this.Instrument_NodeOnlineStatusChanged;
             if (this._fep != null)
-                this._fep.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.Fep_PropertyChanged);
+                this._fep.PropertyChanged += this.Fep_PropertyChanged;
             if (this._cortex != null)
-                this._cortex.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.Cortex_PropertyChanged);
+                this._cortex.PropertyChanged += this.Cortex_PropertyChanged;
         }
 
         /// <summary>
         /// Recomputes on a thread-pool task, not on the thread that raised the event. UpdateLimits
         /// must therefore cope with running concurrently.
         /// </summary>
-        private void Instrument_NodeOnlineStatusChanged(object sender, IMercuryNode e) => Task.Factory.StartNew((System.Action)(() => this.UpdateLimits()));
+        private void Instrument_NodeOnlineStatusChanged(object sender, IMercuryNode e) => Task.Factory.StartNew(() => this.UpdateLimits());
 
         /// <summary>
         /// Only these Cortex properties affect the limits. Any other name is ignored.
         /// </summary>
-        protected virtual void Cortex_PropertyChanged(object sender, PropertyChangedEventArgs e) => Task.Factory.StartNew((System.Action)(() =>
-                                                                                                                          {
-                                                                                                                              string propertyName = e.PropertyName;
-                                                                                                                              switch (propertyName)
-                                                                                                                              {
-                                                                                                                                  case "LidType":
-                                                                                                                                  case "ThermocoupleType":
-                                                                                                                                  case "SelectedPressureCellGasType":
-                                                                                                                                  case "HighSoftLimit":
-                                                                                                                                  case "LowSoftLimit":
-                                                                                                                                      this.UpdateLimits();
-                                                                                                                                      break;
-                                                                                                                              }
-                                                                                                                          }));
+        protected virtual void Cortex_PropertyChanged(object sender, PropertyChangedEventArgs e) => Task.Factory.StartNew(() =>
+        {
+            switch (e.PropertyName)
+            {
+                case "LidType":
+                case "ThermocoupleType":
+                case "SelectedPressureCellGasType":
+                case "HighSoftLimit":
+                case "LowSoftLimit":
+                    this.UpdateLimits();
+                    break;
+            }
+        });
 
         /// <summary>
         /// Only CoolerType and CellType changes on the FEP trigger a recompute.
         /// </summary>
-        private void Fep_PropertyChanged(object sender, PropertyChangedEventArgs e) => Task.Factory.StartNew((System.Action)(() =>
-                                                                                                                 {
-                                                                                                                     string propertyName = e.PropertyName;
-                                                                                                                     if (!(propertyName == "CoolerType") && !(propertyName == "CellType"))
-                                                                                                                         return;
-                                                                                                                     this.UpdateLimits();
-                                                                                                                 }));
+        private void Fep_PropertyChanged(object sender, PropertyChangedEventArgs e) => Task.Factory.StartNew(() =>
+        {
+            if (e.PropertyName != "CoolerType" && e.PropertyName != "CellType")
+                return;
+            this.UpdateLimits();
+        });
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -103,7 +101,7 @@ namespace CalroVex.InstrumentSupport
                 return;
             if (propertyName != null)
                 throw new System.NotSupportedException("MercuryInstrumentLimits only supports LIMITS property changed!");
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs("Limits"));
+            this.PropertyChanged(this, new PropertyChangedEventArgs("Limits"));
         }
 
         /// <summary>
@@ -113,12 +111,12 @@ namespace CalroVex.InstrumentSupport
         public virtual void Dispose()
         {
             if (this._fep != null)
-                this._fep.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.Fep_PropertyChanged);
+                this._fep.PropertyChanged -= this.Fep_PropertyChanged;
             if (this._cortex != null)
-                this._cortex.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.Cortex_PropertyChanged);
+                this._cortex.PropertyChanged -= this.Cortex_PropertyChanged;
             if (this._instrument == null)
                 return;
-            this._instrument.NodeOnlineStatusChanged -= new System.EventHandler<IMercuryNode>(this.Instrument_NodeOnlineStatusChanged);
+            this._instrument.NodeOnlineStatusChanged -= this.Instrument_NodeOnlineStatusChanged;
         }
     }
 }

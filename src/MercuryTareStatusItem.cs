@@ -51,14 +51,14 @@ namespace CalroVex.InstrumentSupport
         /// Compares all seven fields. Tare is compared exactly, so tares that differ only by
         /// rounding count as unequal.
         /// </summary>
-        public bool EqualTo(MercuryTareStatusItem item) => (int)this.TrayLocation == (int)item.TrayLocation && this.SelectForTare == item.SelectForTare && this.PanType == item.PanType && this.SensorLocation == item.SensorLocation && this.TareState == item.TareState && this.IsUsed == item.IsUsed && this.Tare == item.Tare;
+        public bool EqualTo(MercuryTareStatusItem item) => this.TrayLocation == item.TrayLocation && this.SelectForTare == item.SelectForTare && this.PanType == item.PanType && this.SensorLocation == item.SensorLocation && this.TareState == item.TareState && this.IsUsed == item.IsUsed && this.Tare == item.Tare;
 
         public uint TrayLocation
         {
             get => this._trayLocation;
             set
             {
-                if ((int)this._trayLocation == (int)value)
+                if (this._trayLocation == value)
                     return;
                 this._trayLocation = value;
                 this.RaisePropertyChanged(nameof(TrayLocation));
@@ -142,16 +142,16 @@ namespace CalroVex.InstrumentSupport
         /// The format indices are out of argument order on purpose: {3} is TrayLocation, placed
         /// first in the text.
         /// </summary>
-        public override string ToString() => string.Format("Pan: Location:{3} Selected:{0} Pan type:{1} Tare Type:{2} Tared State:{4} Tare:{5} Is Used:{6}", (object)this.SelectForTare, (object)this.PanType, (object)this.SensorLocation, (object)this.TrayLocation, (object)this.TareState, (object)this.Tare, (object)this.IsUsed);
+        public override string ToString() => string.Format("Pan: Location:{3} Selected:{0} Pan type:{1} Tare Type:{2} Tared State:{4} Tare:{5} Is Used:{6}", this.SelectForTare, this.PanType, this.SensorLocation, this.TrayLocation, this.TareState, this.Tare, this.IsUsed);
 
         /// <summary>
         /// Throws on null or a wrong type. Changes are raised per field, in the order shown.
         /// </summary>
         public void CopyFrom(object o)
         {
-            CheckParameter.ForNull(o, (string)null);
+            CheckParameter.ForNull(o);
             MercuryTareStatusItem tareStatusItem = o as MercuryTareStatusItem;
-            CheckParameter.ForAsFailure((object)tareStatusItem, (string)null);
+            CheckParameter.ForAsFailure(tareStatusItem);
             this.Tare = tareStatusItem.Tare;
             this.TareState = tareStatusItem.TareState;
             this.TrayLocation = tareStatusItem.TrayLocation;
@@ -168,8 +168,8 @@ namespace CalroVex.InstrumentSupport
         public object Clone()
         {
             MercuryTareStatusItem tareStatusItem = new MercuryTareStatusItem();
-            tareStatusItem.CopyFrom((object)this);
-            return (object)tareStatusItem;
+            tareStatusItem.CopyFrom(this);
+            return tareStatusItem;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -10,8 +10,8 @@ namespace CalroVex.InstrumentSupport
         public override object Clone()
         {
             SetupSectionData setupSectionData = new SetupSectionData();
-            setupSectionData.CopyFrom((object)this);
-            return (object)setupSectionData;
+            setupSectionData.CopyFrom(this);
+            return setupSectionData;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace CalroVex.InstrumentSupport
             // each id as 4 bytes.
             base.WriteToBinary(writer, instrumentVersion);
             writer.Write(this.Length);
-            this._signalList.ForEach((Action<int>)(signal => writer.Write(BitConverter.GetBytes(signal))));
+            this._signalList.ForEach(signal => writer.Write(BitConverter.GetBytes(signal)));
         }
 
         public int IndexOf(int item) => this._signalList.IndexOf(item);
@@ -90,15 +90,15 @@ namespace CalroVex.InstrumentSupport
 
         public bool Remove(int item) => this._signalList.Remove(item);
 
-        public IEnumerator<int> GetEnumerator() => (IEnumerator<int>)this._signalList.GetEnumerator();
+        public IEnumerator<int> GetEnumerator() => this._signalList.GetEnumerator();
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => this.GetEnumerator();
 
         public override object Clone()
         {
             SignalSectionData signalSectionData = new SignalSectionData();
-            signalSectionData.CopyFrom((object)this);
-            return (object)signalSectionData;
+            signalSectionData.CopyFrom(this);
+            return signalSectionData;
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace CalroVex.InstrumentSupport
         public override void CopyFrom(object o)
         {
             base.CopyFrom(o);
-            CheckParameter.ForNull(o, (string)null);
-            CheckParameter.ForAsFailure(o as SignalSectionData, (string)null);
+            CheckParameter.ForNull(o);
+            CheckParameter.ForAsFailure(o as SignalSectionData);
             SignalSectionData signalSectionData = o as SignalSectionData;
             this.Clear();
             foreach (int num in signalSectionData)
