@@ -69,10 +69,7 @@ namespace CalroVex.InstrumentSupport
 
         public override string ToString()
         {
-            string output = base.ToString();
-            output = string.Format("{0} {1}", output, UniqueTag);
-
-            return output;
+            return string.Format("{0} {1}", base.ToString(), UniqueTag);
         }
 
         /// <summary>

@@ -782,8 +782,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint id = (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
-                return id;
+                return (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
             }
         }
 
@@ -791,8 +790,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint tag = (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
-                return tag;
+                return (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
             }
         }
 
@@ -863,8 +861,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint type = (uint)BitConverter.ToInt32(Data.GetRange(0, 4).ToArray(), 0);
-                return type;
+                return (uint)BitConverter.ToInt32(Data.GetRange(0, 4).ToArray(), 0);
             }
         }
 
@@ -872,8 +869,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint major = (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
-                return major;
+                return (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
             }
         }
 
@@ -881,8 +877,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint minor = (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
-                return minor;
+                return (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
             }
         }
 
@@ -890,8 +885,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint patch = (uint)BitConverter.ToInt32(Data.GetRange(12, 4).ToArray(), 0);
-                return patch;
+                return (uint)BitConverter.ToInt32(Data.GetRange(12, 4).ToArray(), 0);
             }
         }
 
@@ -899,8 +893,7 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint build = (uint)BitConverter.ToInt32(Data.GetRange(16, 4).ToArray(), 0);
-                return build;
+                return (uint)BitConverter.ToInt32(Data.GetRange(16, 4).ToArray(), 0);
             }
         }
 
@@ -937,24 +930,21 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                uint signalId = (uint)BitConverter.ToInt32(Data.GetRange(0, 4).ToArray(), 0);
-                return signalId;
+                return (uint)BitConverter.ToInt32(Data.GetRange(0, 4).ToArray(), 0);
             }
         }
         public uint EventData
         {
             get
             {
-                uint signalId = (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
-                return signalId;
+                return (uint)BitConverter.ToInt32(Data.GetRange(4, 4).ToArray(), 0);
             }
         }
         public uint VideoState
         {
             get
             {
-                uint signalId = (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
-                return signalId;
+                return (uint)BitConverter.ToInt32(Data.GetRange(8, 4).ToArray(), 0);
             }
         }
 
