@@ -36,9 +36,9 @@ namespace CalroVex.InstrumentSupport
         {
             get
             {
-                int temp = base.Length;
-                _segmentList.ForEach(segment => temp += segment.Length);
-                return temp;
+                int length = base.Length;
+                _segmentList.ForEach(segment => length += segment.Length);
+                return length;
             }
         }
 
@@ -49,11 +49,11 @@ namespace CalroVex.InstrumentSupport
             // Total segment byte count written by WriteToBinary; the loop stops once that many
             // bytes' worth of segments have been read or the stream ends.
             int segmentLength = (int)reader.ReadUInt32();
-            int tempSegmentLength = 0;
+            int readSegmentLength = 0;
 
             // PeekChar decodes a character with the reader's encoding, so it can throw on bytes
             // that are not valid UTF-8.
-            while ((tempSegmentLength < segmentLength) && (reader.PeekChar() != -1))
+            while ((readSegmentLength < segmentLength) && (reader.PeekChar() != -1))
             {
                 reader.ReadUInt32();  // marker
 
@@ -71,7 +71,7 @@ namespace CalroVex.InstrumentSupport
                     Add(segment);
                     // Progress is counted in each segment's Length, which must match the bytes it
                     // actually read or the loop ends early or late.
-                    tempSegmentLength += segment.Length;
+                    readSegmentLength += segment.Length;
                 }
                 else
                 {

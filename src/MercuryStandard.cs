@@ -71,9 +71,9 @@ namespace CalroVex.InstrumentSupport
             lock (Key)
             {
 
-                var streather = new MercuryStandard();
-                streather.CopyFrom(this);
-                return streather;
+                var clone = new MercuryStandard();
+                clone.CopyFrom(this);
+                return clone;
             }
         }
 

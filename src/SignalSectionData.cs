@@ -71,10 +71,10 @@ namespace CalroVex.InstrumentSupport
         /// </summary>
         public void AddList(List<int> items)
         {
-            foreach (int num in items)
+            foreach (int signal in items)
             {
-                if (!this._signalList.Contains(num))
-                    this._signalList.Add(num);
+                if (!this._signalList.Contains(signal))
+                    this._signalList.Add(signal);
             }
         }
 
@@ -111,8 +111,8 @@ namespace CalroVex.InstrumentSupport
             CheckParameter.ForAsFailure(o as SignalSectionData);
             SignalSectionData signalSectionData = o as SignalSectionData;
             this.Clear();
-            foreach (int num in signalSectionData)
-                this.Add(num);
+            foreach (int signal in signalSectionData)
+                this.Add(signal);
         }
     }
 }
