@@ -53,7 +53,7 @@ namespace CalroVex.InstrumentSupport
             get
             {
                 // Exact float comparison, so any change, however small, counts as a modification.
-                return (DefaultTemperature == UserTemperature) ? false : true;
+                return DefaultTemperature != UserTemperature;
             }
         }
 
@@ -68,7 +68,7 @@ namespace CalroVex.InstrumentSupport
                     return false;
                 }
 
-                return DefaultEnthalpy.Equals(UserEnthalpy) ? false : true;
+                return !DefaultEnthalpy.Equals(UserEnthalpy);
             }
         }
 
