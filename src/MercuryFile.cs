@@ -152,7 +152,7 @@ namespace CalroVex.InstrumentSupport
 
             // BLOB, ACTN and BEGN are accepted but have no own class; they fall to the plain
             // MercuryRecord case.
-            List<string> _supportedMercuryRecords = new List<string>
+            List<string> supportedMercuryRecords = new List<string>
                      {
                      "VER ",
                      "DATA",
@@ -178,7 +178,7 @@ namespace CalroVex.InstrumentSupport
                 ASCIIEncoding enc = new ASCIIEncoding();
                 tag = enc.GetString(tagBytes.ToArray());
 
-                if (_supportedMercuryRecords.Where(entry => entry == tag).Count() < 1)
+                if (supportedMercuryRecords.Where(entry => entry == tag).Count() < 1)
                     return null;
 
 
