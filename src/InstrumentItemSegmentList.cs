@@ -174,7 +174,7 @@ namespace CalroVex.InstrumentSupport
             Clear();
             foreach (var segment in instrumentItemSegmentList)
             {
-                Add((segment as ICloneable).Clone() as IMercurySegment);
+                Add(segment.Clone() as IMercurySegment);
             }
         }
 

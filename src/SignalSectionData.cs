@@ -10,12 +10,7 @@ namespace CalroVex.InstrumentSupport
     /// A signal-id list that is serialized as a byte count followed by 4-byte ids. Add keeps ids
     /// unique.
     /// </summary>
-    public class SignalSectionData :
-      InstrumentItemBase,
-      IList<int>,
-      ICollection<int>,
-      IEnumerable<int>,
-      System.Collections.IEnumerable
+    public class SignalSectionData : InstrumentItemBase, IList<int>
     {
         private readonly List<int> _signalList = new List<int>();
         private const int _length = 0;
